@@ -1245,6 +1245,24 @@ public class Mannger_UI管理器 : MonoBehaviour
             PlayerPrefs.SetInt("无尽_最大波数", PlayerPrefs.GetInt("无尽_当前波数", 1));
         }
 
+        // The chosen cards are kept by their index in the selection panel, for Start to re-select.
+        if (UI_选择卡牌框 != null)
+        {
+            int 序号 = 1;
+            for (int i = 1; i <= 9; i++)
+            {
+                PlayerPrefs.SetInt("无尽模式_卡槽" + i, -1);
+            }
+            for (int i = 0; i < UI_选择卡牌框.childCount; i++)
+            {
+                if (UI_选择卡牌框.GetChild(i).GetComponent<Data_卡槽>().选中 && 序号 <= 9)
+                {
+                    PlayerPrefs.SetInt("无尽模式_卡槽" + 序号, i);
+                    序号 += 1;
+                }
+            }
+        }
+
         GameObject[] 单位Obj = GameObject.FindGameObjectsWithTag("单位");
 
         int 单位数 = 0;

@@ -36,9 +36,8 @@ public class Data_PVP卡槽选择框 : MonoBehaviour
                     卡槽框.GetChild(i).GetComponent<Data_卡槽>().选中 = false;
                 }
             }
-            // 位置 may reach 卡牌框数 itself, so 卡槽框 needs at least 卡牌框数 + 1 children or GetChild below
-            // throws.
-            if (Input.GetKeyUp(KeyCode.E) && 位置 < Mannger_UI管理器.GetMannger.卡牌框数)
+            // 位置 stops at the last of the 卡牌框数 slots.
+            if (Input.GetKeyUp(KeyCode.E) && 位置 < Mannger_UI管理器.GetMannger.卡牌框数 - 1)
             {
                 位置 += 1;
                 Mannger_UI管理器.GetMannger.全局_当前选择卡槽 = null;
@@ -49,8 +48,6 @@ public class Data_PVP卡槽选择框 : MonoBehaviour
             }
             //修改指定卡槽坐标
             Transform B = 卡槽框.GetChild(位置);
-            // GetChild throws for an out-of-range index rather than returning null, so this check
-            // does not guard the index.
             if (B != null)
             {
                 transform.position = B.transform.position;
@@ -73,7 +70,7 @@ public class Data_PVP卡槽选择框 : MonoBehaviour
                     卡槽框.GetChild(i).GetComponent<Data_卡槽>().选中 = false;
                 }
             }
-            if (Input.GetKeyUp(KeyCode.RightBracket) && 位置 < Mannger_UI管理器.GetMannger.卡牌框数)
+            if (Input.GetKeyUp(KeyCode.RightBracket) && 位置 < Mannger_UI管理器.GetMannger.卡牌框数 - 1)
             {
                 位置 += 1;
                 if(阵营 == 1)
