@@ -79,9 +79,9 @@ public static class 输入
                 throw new ArgumentException("unknown command " + 词[0]);
         }
         //载入场景时再跑一帧，让新场景的Start运行
-        string 场景 = SceneManager.GetActiveScene().name;
+        int 次数 = 场景构建.载入次数;
         EngineLoop.Frame();
-        if (SceneManager.GetActiveScene().name != 场景)
+        if (场景构建.载入次数 != 次数)
         {
             EngineLoop.Frame();
         }
@@ -188,6 +188,6 @@ public static class 输入
     static string 卡槽(List<Data_卡槽> 集, Data_卡槽 持有)
     {
         return string.Join(" | ", 集.Select((k, i) => $"[{i}] " + (k.资源_单位 == null ? "空"
-            : k.资源_单位.name.Replace("Obj_", "") + $" {k.资源_价格} 冷却{k.冷却_当前值:0.#}/{k.冷却_上限值}" + (k == 持有 ? " 持有" : ""))));
+            : k.资源_单位.GetComponent<Data_单位主属性>().标签 + $" {k.资源_价格} 冷却{k.冷却_当前值:0.#}/{k.冷却_上限值}" + (k == 持有 ? " 持有" : ""))));
     }
 }

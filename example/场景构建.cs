@@ -23,6 +23,8 @@ public static class 场景构建
         "宇宙苹果", "宇宙西瓜", "寒冰豌豆", "雷蘑菇", "骑士豌豆", "荆棘魔地刺", "荆棘刺王蓟", "大锤菇", "西瓜投手", "榴莲投手", "魔法莲蓬", "幽灵辣椒", "机枪豌豆",
         "狙击豌豆", "毒蝎草", "荆棘钢地刺", "冰西瓜投手", "恶魔西瓜投手", "魔法闪耀根", "火龙果炮", "坚果墙", "大盾蕨", "沉默苹果", "魅惑菇", "蝴蝶兰", "美人樱",
         "恶魔坚果墙", "公主向日葵", "大蒜", "宇宙坚果", "高坚果", "南瓜罩", "随机小种子", "宅宅萝卜" };
+    //载入过的场景数，同名场景重新载入时也会增加
+    public static int 载入次数;
     static bool 已启用;
 
     public static void 启用()
@@ -47,6 +49,7 @@ public static class 场景构建
 
     static void 构建(string 场景名)
     {
+        载入次数 += 1;
         面板.Clear();
         物体("Main Camera").AddComponent<Camera>();
         if (场景名 == 主界面)
@@ -149,13 +152,22 @@ public static class 场景构建
             M.UI_卡牌框2 = 物体("UI_卡牌框2").transform;
             M.UI_总选卡框2 = 面板物体("UI_总选卡框2", true).transform;
             M.UI_选择卡牌框2 = 选卡框("UI_选择卡牌框2", M.UI_总选卡框2);
+            //阵营2的卡种出阵营2、向左的单位
+            for (int i = 0; i < M.UI_选择卡牌框2.childCount; i++)
+            {
+                Data_卡槽 卡 = M.UI_选择卡牌框2.GetChild(i).GetComponent<Data_卡槽>();
+                卡.资源_单位 = EngineLoop.MakePrefab(Object.Instantiate(卡.资源_单位));
+                卡.资源_单位.GetComponent<Data_单位主属性>().判断_阵营 = 2;
+                卡.资源_单位.GetComponent<Data_单位主属性>().判断_前进方向 = -1;
+            }
             M.开始战斗按钮2 = 物体("开始战斗按钮2").AddComponent<Button>();
             M.UI_阳光框2 = 物体("UI_阳光框2").AddComponent<Text>();
             M.按钮_隐藏阵营1 = 物体("按钮_隐藏阵营1").transform;
             M.按钮_隐藏阵营2 = 物体("按钮_隐藏阵营2").transform;
             M.UI_阵营1胜利 = 面板物体("UI_阵营1胜利", false).transform;
             M.UI_阵营2胜利 = 面板物体("UI_阵营2胜利", false).transform;
-            物体("准备文字").AddComponent<Text>().text = "准 备";
+            物体("准备文字1").AddComponent<Text>().text = "准 备";
+            物体("准备文字2").AddComponent<Text>().text = "准 备";
             M.分数框 = 面板物体("分数框", false).transform;
             M.分数1 = 物体("分数1", M.分数框).transform;
             M.分数2 = 物体("分数2", M.分数框).transform;
