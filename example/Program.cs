@@ -73,7 +73,7 @@ public static class 输入
                 调用(查找(词[1]), 词[2], 词.Length > 3 ? 词[3] : null);
                 break;
             case "set":
-                设置(查找(词[1]), 词[2]);
+                设置(查找(词[1]), 词.Length > 2 ? 词[2] : "");
                 break;
             default:
                 throw new ArgumentException("unknown command " + 词[0]);
