@@ -129,7 +129,6 @@ namespace UnityEngine
     {
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
-        public Quaternion rotation = Quaternion.identity;
         Transform _parent;
         internal readonly List<Transform> children = new List<Transform>();
 
