@@ -49,7 +49,7 @@ public class Data_单位主属性 : MonoBehaviour
 
     void Start()
     {
-        //没有行的单位取所在地图格子的行
+        //没有行的单位取所在地图格子的行，并占住无单位的格子
         if (判断_行 == 0)
         {
             Collider2D[] S = Physics2D.OverlapPointAll(transform.position);
@@ -57,7 +57,12 @@ public class Data_单位主属性 : MonoBehaviour
             {
                 if (S[i].gameObject.tag == "地图格子")
                 {
-                    判断_行 = S[i].GetComponent<Data_地图格子>().行;
+                    Data_地图格子 格子 = S[i].GetComponent<Data_地图格子>();
+                    判断_行 = 格子.行;
+                    if (格子.种植_单位 == null)
+                    {
+                        格子.种植_单位 = gameObject;
+                    }
                     break;
                 }
             }

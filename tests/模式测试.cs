@@ -64,7 +64,15 @@ public class 模式测试 : 场景测试
         Assert.Equal(Enumerable.Range(0, 6).Select(面板卡名), M.UI_卡牌框集.Select(卡名));
         Assert.Equal("第 2 波", M.UI_无尽波数.text);
 
-        执行("call UI管理器 我是僵尸开始", "call UI管理器 游戏失败");
+        //读取的单位占住它的格子：手中的卡种不上去，也不扣阳光
+        执行("call UI管理器 我是僵尸开始", "move -10 4.5", "wait 8", "call UI_卡牌框/0 点击");
+        int 阳光 = M.资源_阳光;
+        执行("click -10 5", "wait 0.02");
+        Assert.Single(单位("向日葵"));
+        Assert.Equal(阳光, M.资源_阳光);
+        Assert.Same(M.UI_卡牌框集[0], M.全局_当前选择卡槽);
+
+        执行("call UI管理器 游戏失败");
         Assert.True(M.UI_游戏失败_无尽.gameObject.activeSelf);
         Assert.Equal("你坚持了 1 波", M.UI_游戏失败文字_无尽.text);
         Assert.Equal(0, PlayerPrefs.GetInt("无尽存档", -1));
