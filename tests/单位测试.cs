@@ -74,7 +74,7 @@ public class 单位测试 : 场景测试
         //植物板的向日葵一个周期不产阳光
         执行("wait 8");
         Assert.Equal(8, 单位("向日葵").Count);
-        Assert.Empty(全部<Data_阳光>().Where(s => !s.从天而降));
+        Assert.DoesNotContain(全部<Data_阳光>(), s => !s.从天而降);
         葵.生命值_当前值 = 300 * 0.875f;
         执行("wait 0.1");
         Assert.Single(阳光(9));
