@@ -85,6 +85,7 @@ public static class 场景构建
     static void 构建战斗(string 场景名)
     {
         bool PVP = 场景名.Contains("PVP");
+        bool 我是僵尸 = 场景名.Contains("我是僵尸");
         物体("音乐播放器").AddComponent<Data_音乐播放器>();
         Mannger_游戏管理器 游戏 = 物体("游戏管理器").AddComponent<Mannger_游戏管理器>();
         游戏.游戏属性_游戏速度 = 0;
@@ -92,7 +93,7 @@ public static class 场景构建
         游戏.检测_时间间隔 = 0.5f;
         游戏.检测_时间上限 = 0.5f;
         //我是僵尸的植物是对方，不按周期产阳光，只在被吃时掉落
-        游戏.游戏规则_植物不生产阳光 = 场景名.Contains("我是僵尸");
+        游戏.游戏规则_植物不生产阳光 = 我是僵尸;
 
         GameObject 阳光 = 预制("阳光");
         阳光.tag = "阳光";
@@ -101,7 +102,7 @@ public static class 场景构建
         单位预制集(阳光);
 
         Mannger_UI管理器 M = 物体("UI管理器").AddComponent<Mannger_UI管理器>();
-        M.模式_我是僵尸 = 场景名.Contains("我是僵尸");
+        M.模式_我是僵尸 = 我是僵尸;
         M.无尽模式 = 场景名.Contains("无尽");
         M.沙盒模式 = 场景名.Contains("沙盒");
         M.模式_PVP = PVP;
