@@ -336,8 +336,17 @@ public static class 场景构建
         Resources.Register("Obj_宇宙榛子炮", D.gameObject);
 
         D = 单位("西瓜迫击炮");
-        D.gameObject.AddComponent<AI_西瓜迫击炮ai>().子弹名字 = "西瓜投手";
+        AI_西瓜迫击炮ai 迫击炮 = D.gameObject.AddComponent<AI_西瓜迫击炮ai>();
+        迫击炮.子弹名字 = "西瓜投手";
+        迫击炮.图标 = 物体("图标", D.transform).AddComponent<Image>();
         Resources.Register("Obj_西瓜迫击炮", D.gameObject);
+        //迫击炮存档读取载入的子弹：投手名字对应的子弹和图标
+        foreach (string 投手 in new[] { "西瓜投手", "冰西瓜投手", "恶魔西瓜投手" })
+        {
+            Data_子弹主属性 子弹 = 预制("BT_子弹_" + 投手).AddComponent<Data_子弹主属性>();
+            子弹.图标 = new Sprite(投手);
+            Resources.Register("BT_子弹_" + 投手, 子弹.gameObject);
+        }
 
     }
 

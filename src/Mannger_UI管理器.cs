@@ -676,7 +676,7 @@ public class Mannger_UI管理器 : MonoBehaviour
                                         if (单位.状态机_状态 != "df")
                                         {
                                             单位.状态机_状态 = "df";
-                                            Instantiate(ai.物体_状态切换, transform.position, Quaternion.identity);
+                                            Instantiate(ai.物体_状态切换, 单位.transform.position, Quaternion.identity);
                                             输出.输出_音效(ai.音效_状态切换[Random.Range(0, ai.音效_状态切换.Count)]);
                                             单位.特性_免疫碾压秒杀 = true;
                                             单位.状态_胡萝卜角龙防御 = 1;
@@ -809,51 +809,51 @@ public class Mannger_UI管理器 : MonoBehaviour
                 沙盒数据_方向 = -1;
             }
 
-            if (沙盒数据栏_生命值.text != "")
+            if (float.TryParse(沙盒数据栏_生命值.text, out float 生命值))
             {
-                沙盒数据_生命值 = float.Parse(沙盒数据栏_生命值.text);
+                沙盒数据_生命值 = 生命值;
             }
 
-            if (沙盒数据栏_临界值.text != "")
+            if (float.TryParse(沙盒数据栏_临界值.text, out float 临界值))
             {
-                沙盒数据_临界值 = float.Parse(沙盒数据栏_临界值.text);
+                沙盒数据_临界值 = 临界值;
             }
 
-            if (沙盒数据栏_防具值.text != "")
+            if (float.TryParse(沙盒数据栏_防具值.text, out float 防具值))
             {
-                沙盒数据_防具值 = float.Parse(沙盒数据栏_防具值.text);
+                沙盒数据_防具值 = 防具值;
             }
 
-            if (沙盒数据栏_攻击力.text != "")
+            if (float.TryParse(沙盒数据栏_攻击力.text, out float 攻击力))
             {
-                沙盒数据_攻击力 = float.Parse(沙盒数据栏_攻击力.text);
+                沙盒数据_攻击力 = 攻击力;
             }
 
-            if (沙盒数据栏_移动速度.text != "")
+            if (float.TryParse(沙盒数据栏_移动速度.text, out float 移动速度))
             {
-                沙盒数据_移动速度 = float.Parse(沙盒数据栏_移动速度.text);
+                沙盒数据_移动速度 = 移动速度;
             }
 
-            if (沙盒数据栏_移动动画.text != "")
+            if (float.TryParse(沙盒数据栏_移动动画.text, out float 移动动画))
             {
                 // Animation speeds and size are typed as percentages. For example, 150 becomes
                 // 1.5.
-                沙盒数据_移动动画 = float.Parse(沙盒数据栏_移动动画.text) / 100f;
+                沙盒数据_移动动画 = 移动动画 / 100f;
             }
 
-            if (沙盒数据栏_攻击动画.text != "")
+            if (float.TryParse(沙盒数据栏_攻击动画.text, out float 攻击动画))
             {
-                沙盒数据_攻击动画 = float.Parse(沙盒数据栏_攻击动画.text) / 100f;
+                沙盒数据_攻击动画 = 攻击动画 / 100f;
             }
 
-            if (沙盒数据栏_攻击范围.text != "")
+            if (float.TryParse(沙盒数据栏_攻击范围.text, out float 攻击范围))
             {
-                沙盒数据_攻击范围 = float.Parse(沙盒数据栏_攻击范围.text);
+                沙盒数据_攻击范围 = 攻击范围;
             }
 
-            if (沙盒数据栏_尺寸.text != "")
+            if (float.TryParse(沙盒数据栏_尺寸.text, out float 尺寸))
             {
-                沙盒数据_尺寸 = float.Parse(沙盒数据栏_尺寸.text) / 100f;
+                沙盒数据_尺寸 = 尺寸 / 100f;
             }
 
             沙盒数据_无法移动 = 沙盒数据栏_无法移动.isOn;
@@ -1642,9 +1642,7 @@ public class Mannger_UI管理器 : MonoBehaviour
 
                     单位.状态_无法移动 = bools;
 
-                    // Mortar projectile data is restored here only when this controller is not in
-                    // the reverse mode.
-                    if (单位.标签 == "西瓜迫击炮" && !模式_我是僵尸)
+                    if (单位.标签 == "西瓜迫击炮")
                     {
                         AI_西瓜迫击炮ai ai = 单位.GetComponent<AI_西瓜迫击炮ai>();
                         if (ai != null)
