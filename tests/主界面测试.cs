@@ -3,12 +3,12 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J1 to J8: the menu scene.
+/// The menu scene.
 /// </summary>
 public class 主界面测试 : 场景测试
 {
     [Fact]
-    public void J1_记录与继续按钮()
+    public void 记录与继续按钮()
     {
         PlayerPrefs.SetInt("无尽_最大波数", 12);
         PlayerPrefs.SetInt("我是僵尸_最大波数", 7);
@@ -23,7 +23,7 @@ public class 主界面测试 : 场景测试
     }
 
     [Fact]
-    public void J2_无尽新游戏()
+    public void 无尽新游戏()
     {
         PlayerPrefs.SetInt("无尽存档", 1);
         PlayerPrefs.SetInt("无尽_当前波数", 9);
@@ -38,7 +38,7 @@ public class 主界面测试 : 场景测试
     }
 
     [Fact]
-    public void J3_无尽继续与前进波数()
+    public void 无尽继续与前进波数()
     {
         PlayerPrefs.SetInt("无尽_存档波数", 5);
         载入(场景构建.主界面);
@@ -53,7 +53,7 @@ public class 主界面测试 : 场景测试
     }
 
     [Fact]
-    public void J4_我是僵尸新游戏与继续()
+    public void 我是僵尸新游戏与继续()
     {
         PlayerPrefs.SetInt("我是僵尸存档", 1);
         载入(场景构建.主界面);
@@ -69,7 +69,7 @@ public class 主界面测试 : 场景测试
     }
 
     [Fact]
-    public void J5_关卡与挑战选择()
+    public void 关卡与挑战选择()
     {
         载入(场景构建.主界面);
         执行("call 主界面 切换关卡_前院黑夜 关卡_2");
@@ -86,7 +86,7 @@ public class 主界面测试 : 场景测试
     }
 
     [Fact]
-    public void J6_退出游戏()
+    public void 退出游戏()
     {
         载入(场景构建.主界面);
         执行("call 主界面 退出游戏");
@@ -94,7 +94,7 @@ public class 主界面测试 : 场景测试
     }
 
     [Fact]
-    public void J7_打开关卡界面清除关卡()
+    public void 打开关卡界面清除关卡()
     {
         PlayerPrefs.SetString("关卡", "关卡_5");
         载入(场景构建.主界面);
@@ -104,7 +104,7 @@ public class 主界面测试 : 场景测试
     }
 
     [Fact]
-    public void J8_提示框销毁()
+    public void 提示框销毁()
     {
         载入(场景构建.主界面);
         GameObject 提示框 = 查找("提示框");

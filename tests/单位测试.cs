@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J21 to J24: the units' AI scripts.
+/// The units' AI scripts.
 /// </summary>
 public class 单位测试 : 场景测试
 {
@@ -50,7 +50,7 @@ public class 单位测试 : 场景测试
     }
 
     [Fact]
-    public void J21_向日葵产阳光()
+    public void 向日葵产阳光()
     {
         战斗("场景_关卡_前院白天");
         放置("向日葵", 3, 9);
@@ -95,7 +95,7 @@ public class 单位测试 : 场景测试
     }
 
     [Fact]
-    public void J22_双子向日葵()
+    public void 双子向日葵()
     {
         战斗("场景_关卡_前院白天");
         Data_单位主属性 双子 = 放置("双子向日葵", 3, 7);
@@ -120,7 +120,7 @@ public class 单位测试 : 场景测试
     }
 
     [Fact]
-    public void J23_咖啡豆唤醒()
+    public void 咖啡豆唤醒()
     {
         战斗("场景_关卡_前院白天");
         放置("咖啡豆", 3, 5);
@@ -145,7 +145,7 @@ public class 单位测试 : 场景测试
     }
 
     [Fact]
-    public void J24_嘈杂石榴射击()
+    public void 嘈杂石榴射击()
     {
         战斗("场景_关卡_前院白天");
         放置("嘈杂石榴", 3, 5);

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J9 to J15: battle scenes, and the card, tile and sun rules they rest on.
+/// Battle scenes, and the card, tile and sun rules they rest on.
 /// </summary>
 public class 战斗测试 : 场景测试
 {
@@ -21,7 +21,7 @@ public class 战斗测试 : 场景测试
     }
 
     [Fact]
-    public void J9_战斗场景开始()
+    public void 战斗场景开始()
     {
         PlayerPrefs.SetString("关卡", "无尽_一阶段1");
         PlayerPrefs.SetInt("无尽_当前波数", 5);
@@ -56,7 +56,7 @@ public class 战斗测试 : 场景测试
     }
 
     [Fact]
-    public void J10_选卡()
+    public void 选卡()
     {
         PlayerPrefs.SetString("关卡", "无尽_一阶段1");
         PlayerPrefs.SetInt("无尽_当前波数", 1);
@@ -89,7 +89,7 @@ public class 战斗测试 : 场景测试
     }
 
     [Fact]
-    public void J11_种植()
+    public void 种植()
     {
         载入("场景_关卡_前院白天");
         选卡开始();
@@ -107,7 +107,7 @@ public class 战斗测试 : 场景测试
     }
 
     [Fact]
-    public void J12_天降阳光()
+    public void 天降阳光每15秒落下一个()
     {
         载入("场景_关卡_前院白天");
         选卡开始();
@@ -126,7 +126,7 @@ public class 战斗测试 : 场景测试
     }
 
     [Fact]
-    public void J13_暂停加速音量()
+    public void 暂停加速音量()
     {
         载入("场景_关卡_前院白天");
         执行("key Escape");
@@ -162,7 +162,7 @@ public class 战斗测试 : 场景测试
     }
 
     [Fact]
-    public void J14_点击切换姿态()
+    public void 点击切换姿态()
     {
         载入("场景_关卡_前院白天");
         选卡开始();
@@ -187,7 +187,7 @@ public class 战斗测试 : 场景测试
     }
 
     [Fact]
-    public void J15_沙盒()
+    public void 沙盒()
     {
         载入("场景_沙盒");
         选卡开始();

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J16 to J20: endless runs, the reverse mode, versus mode and its keyboard, the ice-flower flag.
+/// Endless runs, the reverse mode, versus mode and its keyboard, the ice-flower flag.
 /// </summary>
 public class 模式测试 : 场景测试
 {
@@ -41,7 +41,7 @@ public class 模式测试 : 场景测试
     static string 地块(int 阵营) => 查找("选择地块" + 阵营).GetComponent<Data_PVP选择地块>().地块.name;
 
     [Fact]
-    public void J16_无尽存档与读取()
+    public void 无尽存档与读取()
     {
         PlayerPrefs.SetInt("无尽_当前波数", 1);
         载入(无尽);
@@ -91,7 +91,7 @@ public class 模式测试 : 场景测试
     }
 
     [Fact]
-    public void J17_我是僵尸下一波与胜利()
+    public void 我是僵尸下一波与胜利()
     {
         PlayerPrefs.SetInt("我是僵尸_当前波数", 1);
         载入(我是僵尸);
@@ -122,7 +122,7 @@ public class 模式测试 : 场景测试
     }
 
     [Fact]
-    public void J18_PVP准备与开始()
+    public void PVP准备与开始()
     {
         PVP选卡(6, false);
         执行("call UI管理器 阵营1开始准备 准备文字1", "call UI管理器 阵营2开始准备 准备文字2");
@@ -156,7 +156,7 @@ public class 模式测试 : 场景测试
     }
 
     [Fact]
-    public void J19_PVP键盘()
+    public void PVP键盘()
     {
         PVP选卡();
         执行("key E");
@@ -177,7 +177,7 @@ public class 模式测试 : 场景测试
     }
 
     [Fact]
-    public void J20_冰花状态()
+    public void 冰花状态()
     {
         载入("场景_关卡_前院白天");
         执行("wait 2.1");

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// Rules across jobs: the endless wave-to-stage tables and the endless count scaling.
+/// Rules several scenes rest on: the endless wave-to-stage tables and the endless count scaling.
 /// </summary>
 public class 规则测试 : 场景测试
 {
