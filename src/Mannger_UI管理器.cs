@@ -509,42 +509,42 @@ public class Mannger_UI管理器 : MonoBehaviour
             // any of the six unit groups. It therefore stays stale for up to 2 seconds after the
             // last one dies.
             状态_冰花 = false;
-            System.Collections.Generic.List<Data_单位主属性> OBJ = new System.Collections.Generic.List<Data_单位主属性>();
+            List<Data_单位主属性> 检测队列 = new List<Data_单位主属性>();
             if (Mannger_游戏管理器.GetMannger.单位集_获取(1) != null)
             {
-                OBJ.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(1));
+                检测队列.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(1));
             }
 
             if (Mannger_游戏管理器.GetMannger.单位集_获取(2) != null)
             {
-                OBJ.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(2));
+                检测队列.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(2));
             }
 
             if (Mannger_游戏管理器.GetMannger.单位集_获取(3) != null)
             {
-                OBJ.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(3));
+                检测队列.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(3));
             }
 
             if (Mannger_游戏管理器.GetMannger.单位集_获取(4) != null)
             {
-                OBJ.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(4));
+                检测队列.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(4));
             }
 
             if (Mannger_游戏管理器.GetMannger.单位集_获取(5) != null)
             {
-                OBJ.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(5));
+                检测队列.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(5));
             }
 
             if (Mannger_游戏管理器.GetMannger.单位集_获取(6) != null)
             {
-                OBJ.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(6));
+                检测队列.AddRange(Mannger_游戏管理器.GetMannger.单位集_获取(6));
             }
 
-            for (int i = 0; i < OBJ.Count; i++)
+            for (int i = 0; i < 检测队列.Count; i++)
             {
-                if (OBJ[i] != null)
+                if (检测队列[i] != null)
                 {
-                    if (OBJ[i].标签 == "冰花")
+                    if (检测队列[i].标签 == "冰花")
                     {
                         状态_冰花 = true;
                     }
@@ -649,8 +649,6 @@ public class Mannger_UI管理器 : MonoBehaviour
         {
             if (全局_当前选择卡槽 == null && Mannger_游戏管理器.GetMannger.游戏属性_游戏速度 > 0)
             {
-                Vector3 v = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                v.z = 0;
                 Collider2D[] colliders =
                     Physics2D.OverlapPointAll(Camera.main.ScreenToWorldPoint(Input.mousePosition));
                 if (colliders.Length != 0)
@@ -787,8 +785,8 @@ public class Mannger_UI管理器 : MonoBehaviour
             PlayerPrefs.SetFloat("音乐量", 暂停菜单_音乐.value);
         }
 
-        // Sandbox fields are read every frame. An empty field keeps its last value. Non-numeric
-        // text makes float.Parse throw.
+        // Sandbox fields are read every frame. A field that is empty or not a number keeps its
+        // last value.
         if (沙盒模式)
         {
             if (沙盒数据栏_阵营.value == 0)
@@ -885,15 +883,15 @@ public class Mannger_UI管理器 : MonoBehaviour
 
             // Each sun spawns above the screen at y = 14, at a random x between -10 and 8, and
             // falls to a random y between -5 and 4. It always belongs to side 1.
-            Data_阳光 photon =
-                Instantiate(物体_阳光, new Vector3(Random.Range(-10f, 8f), 14f, +0), Quaternion.identity)
+            Data_阳光 阳光 =
+                Instantiate(物体_阳光, new Vector3(Random.Range(-10f, 8f), 14f, 0), Quaternion.identity)
                     .GetComponent<Data_阳光>();
-            photon.Y落点 = Random.Range(-5f, 4f);
-            photon.从天而降 = true;
-            photon.阳光值 = 25;
-            photon.阵营 = 1;
-            photon.尺寸 = 1;
-            photon.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+            阳光.Y落点 = Random.Range(-5f, 4f);
+            阳光.从天而降 = true;
+            阳光.阳光值 = 25;
+            阳光.阵营 = 1;
+            阳光.尺寸 = 1;
+            阳光.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
         }
 
         // In versus mode, each side gains 25 sun each time its own timer reaches its limit. The
@@ -1132,7 +1130,7 @@ public class Mannger_UI管理器 : MonoBehaviour
     }
 
     /// <summary>
-    /// 无尽下一波 adds one to the wave, so the stored wave is set one lower here.
+    /// Copies the saved wave into the current wave; 无尽下一波 then loads the wave after it.
     /// </summary>
     public void 无尽继续游戏()
     {
@@ -1277,7 +1275,6 @@ public class Mannger_UI管理器 : MonoBehaviour
             {
                 if (!单位.特性_非实体单位)
                 {
-                    int 临时 = 0;
                     PlayerPrefs.SetString("无尽存档_单位种类" + i, "Obj_" + 单位.标签);
                     PlayerPrefs.SetInt("无尽存档_单位阵营" + i, 单位.判断_阵营);
                     PlayerPrefs.SetFloat("无尽存档_单位x" + i, 单位.transform.position.x);
@@ -1292,27 +1289,9 @@ public class Mannger_UI管理器 : MonoBehaviour
                     PlayerPrefs.SetFloat("无尽存档_状态_贪食茄贡品" + i, 单位.状态_贪食茄贡品);
                     PlayerPrefs.SetInt("无尽存档_状态_蛇草头" + i, 单位.状态_蛇草头);
                     // Bools are stored as 1 or 0, because PlayerPrefs has no bool type.
-                    if (单位.特性_使用咖啡豆)
-                    {
-                        临时 = 1;
-                    }
-                    else
-                    {
-                        临时 = 0;
-                    }
+                    PlayerPrefs.SetInt("无尽存档_特性_使用咖啡豆" + i, 单位.特性_使用咖啡豆 ? 1 : 0);
 
-                    PlayerPrefs.SetInt("无尽存档_特性_使用咖啡豆" + i, 临时);
-
-                    if (单位.状态_无法移动)
-                    {
-                        临时 = 1;
-                    }
-                    else
-                    {
-                        临时 = 0;
-                    }
-
-                    PlayerPrefs.SetInt("无尽存档_状态_无法移动" + i, 临时);
+                    PlayerPrefs.SetInt("无尽存档_状态_无法移动" + i, 单位.状态_无法移动 ? 1 : 0);
                     if (单位.标签 == "西瓜迫击炮")
                     {
                         AI_西瓜迫击炮ai ai = 单位.GetComponent<AI_西瓜迫击炮ai>();
@@ -1348,7 +1327,6 @@ public class Mannger_UI管理器 : MonoBehaviour
                 // Resources, or Instantiate gets null.
                 if (PlayerPrefs.GetString("无尽存档_单位种类" + i, "") != "")
                 {
-                    bool bools = false;
                     float X = PlayerPrefs.GetFloat("无尽存档_单位x" + i);
                     float Y = PlayerPrefs.GetFloat("无尽存档_单位y" + i);
                     Data_单位主属性 单位 = Instantiate(
@@ -1380,27 +1358,9 @@ public class Mannger_UI管理器 : MonoBehaviour
                     单位.防具_当前值 = PlayerPrefs.GetFloat("无尽存档_单位防具值" + i);
                     单位.宇宙能量_当前值 = PlayerPrefs.GetInt("无尽存档_单位宇宙能量" + i);
                     单位.状态_蛇草头 = PlayerPrefs.GetInt("无尽存档_状态_蛇草头" + i);
-                    if (PlayerPrefs.GetInt("无尽存档_特性_使用咖啡豆" + i) == 1)
-                    {
-                        bools = true;
-                    }
-                    else
-                    {
-                        bools = false;
-                    }
+                    单位.特性_使用咖啡豆 = PlayerPrefs.GetInt("无尽存档_特性_使用咖啡豆" + i) == 1;
 
-                    单位.特性_使用咖啡豆 = bools;
-
-                    if (PlayerPrefs.GetInt("无尽存档_状态_无法移动" + i) == 1)
-                    {
-                        bools = true;
-                    }
-                    else
-                    {
-                        bools = false;
-                    }
-
-                    单位.状态_无法移动 = bools;
+                    单位.状态_无法移动 = PlayerPrefs.GetInt("无尽存档_状态_无法移动" + i) == 1;
                     if (单位.标签 == "西瓜迫击炮")
                     {
                         AI_西瓜迫击炮ai ai = 单位.GetComponent<AI_西瓜迫击炮ai>();
@@ -1410,11 +1370,11 @@ public class Mannger_UI管理器 : MonoBehaviour
                             // If no projectile was saved, the mortar falls back to "西瓜投手". Its
                             // projectile, icon and damage are all taken from prefabs named after
                             // that value.
-                            string S = PlayerPrefs.GetString("无尽存档_西瓜迫击炮子弹" + i, "西瓜投手");
-                            ai.子弹名字 = S;
-                            ai.物体_子弹 = Resources.Load<GameObject>("BT_子弹_" + S);
-                            ai.图标.sprite = Resources.Load<GameObject>("BT_子弹_" + S).GetComponent<Data_子弹主属性>().图标;
-                            单位.攻击_伤害值 = Resources.Load<GameObject>("Obj_" + S).GetComponent<Data_单位主属性>().攻击_伤害值;
+                            string 子弹名字 = PlayerPrefs.GetString("无尽存档_西瓜迫击炮子弹" + i, "西瓜投手");
+                            ai.子弹名字 = 子弹名字;
+                            ai.物体_子弹 = Resources.Load<GameObject>("BT_子弹_" + 子弹名字);
+                            ai.图标.sprite = Resources.Load<GameObject>("BT_子弹_" + 子弹名字).GetComponent<Data_子弹主属性>().图标;
+                            单位.攻击_伤害值 = Resources.Load<GameObject>("Obj_" + 子弹名字).GetComponent<Data_单位主属性>().攻击_伤害值;
                         }
                     }
 
@@ -1522,7 +1482,6 @@ public class Mannger_UI管理器 : MonoBehaviour
                     // Their absence is the reverse-mode win condition.
                     if (单位.标签 != "宅宅萝卜")
                     {
-                        int 临时 = 0;
                         PlayerPrefs.SetString("我是僵尸存档_单位种类" + i, "Obj_" + 单位.标签);
                         PlayerPrefs.SetInt("我是僵尸存档_单位阵营" + i, 单位.判断_阵营);
                         PlayerPrefs.SetFloat("我是僵尸存档_单位x" + i, 单位.transform.position.x);
@@ -1536,27 +1495,9 @@ public class Mannger_UI管理器 : MonoBehaviour
                         PlayerPrefs.SetFloat("我是僵尸存档_状态_豌豆教父BUFF" + i, 单位.状态_豌豆教父BUFF);
                         PlayerPrefs.SetFloat("我是僵尸存档_状态_贪食茄贡品" + i, 单位.状态_贪食茄贡品);
                         PlayerPrefs.SetInt("我是僵尸存档_状态_蛇草头" + i, 单位.状态_蛇草头);
-                        if (单位.特性_使用咖啡豆)
-                        {
-                            临时 = 1;
-                        }
-                        else
-                        {
-                            临时 = 0;
-                        }
+                        PlayerPrefs.SetInt("我是僵尸存档_特性_使用咖啡豆" + i, 单位.特性_使用咖啡豆 ? 1 : 0);
 
-                        PlayerPrefs.SetInt("我是僵尸存档_特性_使用咖啡豆" + i, 临时);
-
-                        if (单位.状态_无法移动)
-                        {
-                            临时 = 1;
-                        }
-                        else
-                        {
-                            临时 = 0;
-                        }
-
-                        PlayerPrefs.SetInt("我是僵尸存档_状态_无法移动" + i, 临时);
+                        PlayerPrefs.SetInt("我是僵尸存档_状态_无法移动" + i, 单位.状态_无法移动 ? 1 : 0);
                         if (单位.标签 == "西瓜迫击炮")
                         {
                             AI_西瓜迫击炮ai ai = 单位.GetComponent<AI_西瓜迫击炮ai>();
@@ -1590,7 +1531,6 @@ public class Mannger_UI管理器 : MonoBehaviour
             {
                 if (PlayerPrefs.GetString("我是僵尸存档_单位种类" + i, "") != "")
                 {
-                    bool bools = false;
                     float X = PlayerPrefs.GetFloat("我是僵尸存档_单位x" + i);
                     float Y = PlayerPrefs.GetFloat("我是僵尸存档_单位y" + i);
                     Data_单位主属性 单位 = Instantiate(
@@ -1620,27 +1560,9 @@ public class Mannger_UI管理器 : MonoBehaviour
                     单位.防具_当前值 = PlayerPrefs.GetFloat("我是僵尸存档_单位防具值" + i);
                     单位.宇宙能量_当前值 = PlayerPrefs.GetInt("我是僵尸存档_单位宇宙能量" + i);
                     单位.状态_蛇草头 = PlayerPrefs.GetInt("我是僵尸存档_状态_蛇草头" + i);
-                    if (PlayerPrefs.GetInt("我是僵尸存档_特性_使用咖啡豆" + i) == 1)
-                    {
-                        bools = true;
-                    }
-                    else
-                    {
-                        bools = false;
-                    }
+                    单位.特性_使用咖啡豆 = PlayerPrefs.GetInt("我是僵尸存档_特性_使用咖啡豆" + i) == 1;
 
-                    单位.特性_使用咖啡豆 = bools;
-
-                    if (PlayerPrefs.GetInt("我是僵尸存档_状态_无法移动" + i) == 1)
-                    {
-                        bools = true;
-                    }
-                    else
-                    {
-                        bools = false;
-                    }
-
-                    单位.状态_无法移动 = bools;
+                    单位.状态_无法移动 = PlayerPrefs.GetInt("我是僵尸存档_状态_无法移动" + i) == 1;
 
                     if (单位.标签 == "西瓜迫击炮")
                     {
@@ -1648,11 +1570,11 @@ public class Mannger_UI管理器 : MonoBehaviour
                         if (ai != null)
                         {
                             Debug.Log(PlayerPrefs.GetString("我是僵尸存档_西瓜迫击炮子弹" + i, "西瓜投手"));
-                            string S = PlayerPrefs.GetString("我是僵尸存档_西瓜迫击炮子弹" + i, "西瓜投手");
-                            ai.子弹名字 = S;
-                            ai.物体_子弹 = Resources.Load<GameObject>("BT_子弹_" + S);
-                            ai.图标.sprite = Resources.Load<GameObject>("BT_子弹_" + S).GetComponent<Data_子弹主属性>().图标;
-                            单位.攻击_伤害值 = Resources.Load<GameObject>("Obj_" + S).GetComponent<Data_单位主属性>().攻击_伤害值;
+                            string 子弹名字 = PlayerPrefs.GetString("我是僵尸存档_西瓜迫击炮子弹" + i, "西瓜投手");
+                            ai.子弹名字 = 子弹名字;
+                            ai.物体_子弹 = Resources.Load<GameObject>("BT_子弹_" + 子弹名字);
+                            ai.图标.sprite = Resources.Load<GameObject>("BT_子弹_" + 子弹名字).GetComponent<Data_子弹主属性>().图标;
+                            单位.攻击_伤害值 = Resources.Load<GameObject>("Obj_" + 子弹名字).GetComponent<Data_单位主属性>().攻击_伤害值;
                         }
                     }
 
@@ -1676,99 +1598,99 @@ public class Mannger_UI管理器 : MonoBehaviour
 
     /// <summary>
     /// Scales only the first-lane counts (数量1 to 数量18). Second- and third-lane counts keep their
-    /// prefab values. The results truncate toward zero, so with S = 1.1 a count of 5 becomes 5, not
-    /// 6.
+    /// prefab values. The results truncate toward zero, so with 系数 = 1.1 a count of 5 becomes 5,
+    /// not 6.
     /// </summary>
-    public void 无尽关卡数量(float S, Data_刷怪器 D)
+    public void 无尽关卡数量(float 系数, Data_刷怪器 刷怪器)
     {
-        for (int i = 0; i < D.数量1.Count; i++)
+        for (int i = 0; i < 刷怪器.数量1.Count; i++)
         {
-            D.数量1[i] = (int)(D.数量1[i] * S);
+            刷怪器.数量1[i] = (int)(刷怪器.数量1[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量2.Count; i++)
+        for (int i = 0; i < 刷怪器.数量2.Count; i++)
         {
-            D.数量2[i] = (int)(D.数量2[i] * S);
+            刷怪器.数量2[i] = (int)(刷怪器.数量2[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量3.Count; i++)
+        for (int i = 0; i < 刷怪器.数量3.Count; i++)
         {
-            D.数量3[i] = (int)(D.数量3[i] * S);
+            刷怪器.数量3[i] = (int)(刷怪器.数量3[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量4.Count; i++)
+        for (int i = 0; i < 刷怪器.数量4.Count; i++)
         {
-            D.数量4[i] = (int)(D.数量4[i] * S);
+            刷怪器.数量4[i] = (int)(刷怪器.数量4[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量5.Count; i++)
+        for (int i = 0; i < 刷怪器.数量5.Count; i++)
         {
-            D.数量5[i] = (int)(D.数量5[i] * S);
+            刷怪器.数量5[i] = (int)(刷怪器.数量5[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量6.Count; i++)
+        for (int i = 0; i < 刷怪器.数量6.Count; i++)
         {
-            D.数量6[i] = (int)(D.数量6[i] * S);
+            刷怪器.数量6[i] = (int)(刷怪器.数量6[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量7.Count; i++)
+        for (int i = 0; i < 刷怪器.数量7.Count; i++)
         {
-            D.数量7[i] = (int)(D.数量7[i] * S);
+            刷怪器.数量7[i] = (int)(刷怪器.数量7[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量8.Count; i++)
+        for (int i = 0; i < 刷怪器.数量8.Count; i++)
         {
-            D.数量8[i] = (int)(D.数量8[i] * S);
+            刷怪器.数量8[i] = (int)(刷怪器.数量8[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量9.Count; i++)
+        for (int i = 0; i < 刷怪器.数量9.Count; i++)
         {
-            D.数量9[i] = (int)(D.数量9[i] * S);
+            刷怪器.数量9[i] = (int)(刷怪器.数量9[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量10.Count; i++)
+        for (int i = 0; i < 刷怪器.数量10.Count; i++)
         {
-            D.数量10[i] = (int)(D.数量10[i] * S);
+            刷怪器.数量10[i] = (int)(刷怪器.数量10[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量11.Count; i++)
+        for (int i = 0; i < 刷怪器.数量11.Count; i++)
         {
-            D.数量11[i] = (int)(D.数量11[i] * S);
+            刷怪器.数量11[i] = (int)(刷怪器.数量11[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量12.Count; i++)
+        for (int i = 0; i < 刷怪器.数量12.Count; i++)
         {
-            D.数量12[i] = (int)(D.数量12[i] * S);
+            刷怪器.数量12[i] = (int)(刷怪器.数量12[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量13.Count; i++)
+        for (int i = 0; i < 刷怪器.数量13.Count; i++)
         {
-            D.数量13[i] = (int)(D.数量13[i] * S);
+            刷怪器.数量13[i] = (int)(刷怪器.数量13[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量14.Count; i++)
+        for (int i = 0; i < 刷怪器.数量14.Count; i++)
         {
-            D.数量14[i] = (int)(D.数量14[i] * S);
+            刷怪器.数量14[i] = (int)(刷怪器.数量14[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量15.Count; i++)
+        for (int i = 0; i < 刷怪器.数量15.Count; i++)
         {
-            D.数量15[i] = (int)(D.数量15[i] * S);
+            刷怪器.数量15[i] = (int)(刷怪器.数量15[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量16.Count; i++)
+        for (int i = 0; i < 刷怪器.数量16.Count; i++)
         {
-            D.数量16[i] = (int)(D.数量16[i] * S);
+            刷怪器.数量16[i] = (int)(刷怪器.数量16[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量17.Count; i++)
+        for (int i = 0; i < 刷怪器.数量17.Count; i++)
         {
-            D.数量17[i] = (int)(D.数量17[i] * S);
+            刷怪器.数量17[i] = (int)(刷怪器.数量17[i] * 系数);
         }
 
-        for (int i = 0; i < D.数量18.Count; i++)
+        for (int i = 0; i < 刷怪器.数量18.Count; i++)
         {
-            D.数量18[i] = (int)(D.数量18[i] * S);
+            刷怪器.数量18[i] = (int)(刷怪器.数量18[i] * 系数);
         }
     }
 
@@ -1856,24 +1778,24 @@ public class Mannger_UI管理器 : MonoBehaviour
         for (int i = 0; i < 总框.childCount; i++)
         {
             Data_卡槽 卡框 = 总框.GetChild(i).GetComponent<Data_卡槽>();
-            Data_单位主属性 左 = 卡框.资源_单位.GetComponent<Data_单位主属性>();
+            Data_单位主属性 单位 = 卡框.资源_单位.GetComponent<Data_单位主属性>();
             卡框.模式_战斗框 = true;
             卡框.资源_初始价格 = 卡框.资源_价格;
-            if (左 != null)
+            if (单位 != null)
             {
                 // Card tags picked into a side's slots switch on side-wide effects for that side
                 // for the whole match.
-                if (左.标签 == "Z科技保险公司")
+                if (单位.标签 == "Z科技保险公司")
                 {
                     阵营1Z科技保险公司 = true;
                 }
 
-                if (左.标签 == "准备充分")
+                if (单位.标签 == "准备充分")
                 {
                     阵营1准备充分 = true;
                 }
 
-                if (左.标签 == "大锅")
+                if (单位.标签 == "大锅")
                 {
                     阵营1大锅 = true;
                 }
@@ -1885,22 +1807,22 @@ public class Mannger_UI管理器 : MonoBehaviour
         for (int i = 0; i < 总框.childCount; i++)
         {
             Data_卡槽 卡框 = 总框.GetChild(i).GetComponent<Data_卡槽>();
-            Data_单位主属性 左 = 卡框.资源_单位.GetComponent<Data_单位主属性>();
+            Data_单位主属性 单位 = 卡框.资源_单位.GetComponent<Data_单位主属性>();
             卡框.模式_战斗框 = true;
             卡框.资源_初始价格 = 卡框.资源_价格;
-            if (左 != null)
+            if (单位 != null)
             {
-                if (左.标签 == "Z科技保险公司")
+                if (单位.标签 == "Z科技保险公司")
                 {
                     阵营2Z科技保险公司 = true;
                 }
 
-                if (左.标签 == "准备充分")
+                if (单位.标签 == "准备充分")
                 {
                     阵营2准备充分 = true;
                 }
 
-                if (左.标签 == "大锅")
+                if (单位.标签 == "大锅")
                 {
                     阵营2大锅 = true;
                 }
@@ -1979,11 +1901,11 @@ public class Mannger_UI管理器 : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds the plant board for wave B on grid cells left of the boundary. Each band of waves
+    /// Builds the plant board for wave 波数 on grid cells left of the boundary. Each band of waves
     /// sets how many plants of each category are placed, and from wave 11 on, how many pumpkin
     /// shields are added.
     /// </summary>
-    public void 我是僵尸刷新(int B)
+    public void 我是僵尸刷新(int 波数)
     {
         GameObject[] 格子 = GameObject.FindGameObjectsWithTag("地图格子");
         List<Transform> 目标 = new List<Transform>();
@@ -2002,7 +1924,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
 
-        if (B >= 1 && B <= 2)
+        if (波数 >= 1 && 波数 <= 2)
         {
             for (int i = 0; i < 5; i++)
             {
@@ -2026,7 +1948,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
         
-        if (B >= 3 && B <= 5)
+        if (波数 >= 3 && 波数 <= 5)
         {
             for (int i = 0; i < 5; i++)
             {
@@ -2062,7 +1984,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
 
-        if (B >= 6 && B <= 10)
+        if (波数 >= 6 && 波数 <= 10)
         {
             for (int i = 0; i < 7; i++)
             {
@@ -2102,7 +2024,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
         
-        if (B >= 11 && B <= 15)
+        if (波数 >= 11 && 波数 <= 15)
         {
             勇士数量 = 1;
             for (int i = 0; i < 7; i++)
@@ -2135,7 +2057,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
         
-        if (B >= 16 && B <= 20)
+        if (波数 >= 16 && 波数 <= 20)
         {
             勇士数量 = 2;
             for (int i = 0; i < 9; i++)
@@ -2172,7 +2094,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
 
-        if (B >= 21 && B <= 30)
+        if (波数 >= 21 && 波数 <= 30)
         {
             勇士数量 = 3;
             for (int i = 0; i < 9; i++)
@@ -2209,7 +2131,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
 
-        if (B >= 31 && B <= 40)
+        if (波数 >= 31 && 波数 <= 40)
         {
             勇士数量 = 4;
             for (int i = 0; i < 5; i++)
@@ -2250,7 +2172,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
 
-        if (B >= 41 && B <= 50)
+        if (波数 >= 41 && 波数 <= 50)
         {
             勇士数量 = 5;
             for (int i = 0; i < 5; i++)
@@ -2291,7 +2213,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
         
-        if (B >= 51 && B <= 100)
+        if (波数 >= 51 && 波数 <= 100)
         {
             勇士数量 = 7;
             for (int i = 0; i < 7; i++)
@@ -2332,7 +2254,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             }
         }
         
-        if (B >= 101)
+        if (波数 >= 101)
         {
             勇士数量 = 9;
             for (int i = 0; i < 7; i++)
@@ -2385,7 +2307,7 @@ public class Mannger_UI管理器 : MonoBehaviour
             Data_单位主属性 单属 = Instantiate(植物[i],格.transform.position+new Vector3(0f,-0.5f,0f), Quaternion.identity).GetComponent<Data_单位主属性>();
             if (单属 != null)
             {
-                单属.初始位置 = (Vector2)单属.transform.position;
+                单属.初始位置 = 单属.transform.position;
             }
             目标.Remove(格);
         }
@@ -2411,7 +2333,7 @@ public class Mannger_UI管理器 : MonoBehaviour
                 Data_单位主属性 单属 = Instantiate((GameObject)Resources.Load("Obj_南瓜罩"),格.transform.position+new Vector3(0f,-0.5f,0f), Quaternion.identity).GetComponent<Data_单位主属性>();
                 if (单属 != null)
                 {
-                    单属.初始位置 = (Vector2)单属.transform.position;
+                    单属.初始位置 = 单属.transform.position;
                 }
                 目标.Remove(格);
             }
@@ -2423,10 +2345,10 @@ public class Mannger_UI管理器 : MonoBehaviour
     /// with equal chance. An unknown category returns an empty string, and Resources.Load of that
     /// yields null.
     /// </summary>
-    public string 我是僵尸获取植物(string S)
+    public string 我是僵尸获取植物(string 植物类别)
     {
         string 植物名字 = "";
-        switch (S)
+        switch (植物类别)
         {
             case "1级双向植物":
                 switch (Random.Range(0, 2))
