@@ -278,11 +278,11 @@ public class AI_双子向日葵ai : MonoBehaviour
         if (Data_主属性.状态机_状态 != 状态机_当前动画)
         {
             状态机_当前动画 = Data_主属性.状态机_状态;
-            int _行动 = 0;
+            int 应用层 = 0;
 
             // The animation name is the state plus "0", so "stand" plays "stand0". The fade only
             // restarts when the state changes, so a repeated state does not replay its animation.
-            Data_主属性.Data_Arm.animation.FadeIn(状态机_当前动画 + _行动, -1f, -1, 0, null, AnimationFadeOutMode.SameLayerAndGroup);
+            Data_主属性.Data_Arm.animation.FadeIn(状态机_当前动画 + 应用层, -1f, -1, 0, null, AnimationFadeOutMode.SameLayerAndGroup);
         }
         if (Data_主属性.状态机_状态 == "stand")
         {

@@ -47,10 +47,10 @@ public class Data_PVP卡槽选择框 : MonoBehaviour
                 }
             }
             //修改指定卡槽坐标
-            Transform B = 卡槽框.GetChild(位置);
-            if (B != null)
+            Transform 目标卡槽 = 卡槽框.GetChild(位置);
+            if (目标卡槽 != null)
             {
-                transform.position = B.transform.position;
+                transform.position = 目标卡槽.position;
             }
         }
         else
@@ -83,10 +83,10 @@ public class Data_PVP卡槽选择框 : MonoBehaviour
                 }
             }
             //修改指定卡槽坐标
-            Transform B = 卡槽框.GetChild(位置);
-            if (B != null)
+            Transform 目标卡槽 = 卡槽框.GetChild(位置);
+            if (目标卡槽 != null)
             {
-                transform.position = B.transform.position;
+                transform.position = 目标卡槽.position;
             }
         }
     }

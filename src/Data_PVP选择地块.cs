@@ -30,40 +30,40 @@ public class Data_PVP选择地块 : MonoBehaviour
             if (阵营 == 1)
             {
                 //移动
-                Vector3 A = new Vector3(0, 0, 0);
+                Vector3 位移 = new Vector3(0, 0, 0);
                 // Each press tries one step of 3 units; if several keys are released in one frame,
                 // the last check wins, in the order W, S, D, A.
                 if (Input.GetKeyUp(KeyCode.W) || Input.GetKeyUp(KeyCode.S) || Input.GetKeyUp(KeyCode.A) || Input.GetKeyUp(KeyCode.D))
                 {
                     if (Input.GetKeyUp(KeyCode.W))
                     {
-                        A = new Vector3(0, 3, 0);
+                        位移 = new Vector3(0, 3, 0);
                     }
                     if (Input.GetKeyUp(KeyCode.S))
                     {
-                        A = new Vector3(0, -3, 0);
+                        位移 = new Vector3(0, -3, 0);
                     }
                     if (Input.GetKeyUp(KeyCode.D))
                     {
-                        A = new Vector3(3, 0, 0);
+                        位移 = new Vector3(3, 0, 0);
                     }
                     if (Input.GetKeyUp(KeyCode.A))
                     {
-                        A = new Vector3(-3, 0, 0);
+                        位移 = new Vector3(-3, 0, 0);
                     }
                     // A step lands only on a collider tagged 地图格子 that belongs to this side;
                     // otherwise 地块 stays put, so the selector cannot cross to the other side's
                     // tiles or leave the grid.
-                    Collider2D[] S = Physics2D.OverlapPointAll(transform.position + A);
-                    if (S.Length != 0)
+                    Collider2D[] colliders = Physics2D.OverlapPointAll(transform.position + 位移);
+                    if (colliders.Length != 0)
                     {
-                        for (int i = 0; i < S.Length; i++)
+                        for (int i = 0; i < colliders.Length; i++)
                         {
-                            if (S[i].gameObject.tag == "地图格子")
+                            if (colliders[i].gameObject.tag == "地图格子")
                             {
-                                if (S[i].gameObject.GetComponent<Data_地图格子>().阵营 == 阵营)
+                                if (colliders[i].gameObject.GetComponent<Data_地图格子>().阵营 == 阵营)
                                 {
-                                    地块 = S[i].transform;
+                                    地块 = colliders[i].transform;
                                     break;
                                 }
                             }
@@ -77,48 +77,48 @@ public class Data_PVP选择地块 : MonoBehaviour
                     // select the card, then the tile is clicked to place it.
                     Mannger_UI管理器.GetMannger.UI_卡牌框.GetChild(Mannger_UI管理器.GetMannger.UI_PVP卡槽选择框1.GetComponent<Data_PVP卡槽选择框>().位置).GetComponent<Data_卡槽>().点击();
                     地块.GetComponent<Data_地图格子>().点击();
-                    Transform B = Mannger_UI管理器.GetMannger.UI_卡牌框;
+                    Transform 卡牌框 = Mannger_UI管理器.GetMannger.UI_卡牌框;
                     // After placing, the selection and all 选中 flags are cleared, so the next
                     // placement needs the slot clicked again.
                     Mannger_UI管理器.GetMannger.全局_当前选择卡槽 = null;
-                    for (int i = 0; i < B.childCount; i++)
+                    for (int i = 0; i < 卡牌框.childCount; i++)
                     {
-                        B.GetChild(i).GetComponent<Data_卡槽>().选中 = false;
+                        卡牌框.GetChild(i).GetComponent<Data_卡槽>().选中 = false;
                     }
                 }
             }
             else
             {
                 //移动
-                Vector3 A = new Vector3(0, 0, 0);
+                Vector3 位移 = new Vector3(0, 0, 0);
                 if (Input.GetKeyUp(KeyCode.UpArrow) || Input.GetKeyUp(KeyCode.DownArrow) || Input.GetKeyUp(KeyCode.LeftArrow) || Input.GetKeyUp(KeyCode.RightArrow))
                 {
                     if (Input.GetKeyUp(KeyCode.UpArrow))
                     {
-                        A = new Vector3(0, 3, 0);
+                        位移 = new Vector3(0, 3, 0);
                     }
                     if (Input.GetKeyUp(KeyCode.DownArrow))
                     {
-                        A = new Vector3(0, -3, 0);
+                        位移 = new Vector3(0, -3, 0);
                     }
                     if (Input.GetKeyUp(KeyCode.RightArrow))
                     {
-                        A = new Vector3(3, 0, 0);
+                        位移 = new Vector3(3, 0, 0);
                     }
                     if (Input.GetKeyUp(KeyCode.LeftArrow))
                     {
-                        A = new Vector3(-3, 0, 0);
+                        位移 = new Vector3(-3, 0, 0);
                     }
-                    Collider2D[] S = Physics2D.OverlapPointAll(transform.position + A);
-                    if (S.Length != 0)
+                    Collider2D[] colliders = Physics2D.OverlapPointAll(transform.position + 位移);
+                    if (colliders.Length != 0)
                     {
-                        for (int i = 0; i < S.Length; i++)
+                        for (int i = 0; i < colliders.Length; i++)
                         {
-                            if (S[i].gameObject.tag == "地图格子")
+                            if (colliders[i].gameObject.tag == "地图格子")
                             {
-                                if (S[i].gameObject.GetComponent<Data_地图格子>().阵营 == 阵营)
+                                if (colliders[i].gameObject.GetComponent<Data_地图格子>().阵营 == 阵营)
                                 {
-                                    地块 = S[i].transform;
+                                    地块 = colliders[i].transform;
                                     break;
                                 }
                             }
@@ -131,11 +131,11 @@ public class Data_PVP选择地块 : MonoBehaviour
                     // Same order for player two, using 卡牌框2 and the second selector's 位置.
                     Mannger_UI管理器.GetMannger.UI_卡牌框2.GetChild(Mannger_UI管理器.GetMannger.UI_PVP卡槽选择框2.GetComponent<Data_PVP卡槽选择框>().位置).GetComponent<Data_卡槽>().点击();
                     地块.GetComponent<Data_地图格子>().点击();
-                    Transform B = Mannger_UI管理器.GetMannger.UI_卡牌框2;
+                    Transform 卡牌框 = Mannger_UI管理器.GetMannger.UI_卡牌框2;
                     Mannger_UI管理器.GetMannger.全局_当前选择卡槽2 = null;
-                    for (int i = 0; i < B.childCount; i++)
+                    for (int i = 0; i < 卡牌框.childCount; i++)
                     {
-                        B.GetChild(i).GetComponent<Data_卡槽>().选中 = false;
+                        卡牌框.GetChild(i).GetComponent<Data_卡槽>().选中 = false;
                     }
                 }
             }

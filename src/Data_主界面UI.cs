@@ -102,97 +102,97 @@ public class Data_主界面UI : MonoBehaviour
     }
     public void 无尽下一波()
     {
-        // The stage comes from the wave after the stored one, e.g. stored 5 gives B = 6 and
+        // The stage comes from the wave after the stored one, e.g. stored 5 gives 波 = 6 and
         // 无尽_三阶段1.
-        int B = PlayerPrefs.GetInt("无尽_当前波数", 1) + 1;
-        if (B <= 2)
+        int 波 = PlayerPrefs.GetInt("无尽_当前波数", 1) + 1;
+        if (波 <= 2)
         {
             PlayerPrefs.SetString("关卡", "无尽_一阶段1");
         }
-        if (B == 3)
+        if (波 == 3)
         {
             PlayerPrefs.SetString("关卡", "无尽_二阶段1");
         }
-        if (B == 4)
+        if (波 == 4)
         {
             PlayerPrefs.SetString("关卡", "无尽_二阶段2");
         }
-        if (B == 5)
+        if (波 == 5)
         {
             PlayerPrefs.SetString("关卡", "无尽_二阶段3");
         }
-        if (B == 6)
+        if (波 == 6)
         {
             PlayerPrefs.SetString("关卡", "无尽_三阶段1");
         }
-        if (B == 7)
+        if (波 == 7)
         {
             PlayerPrefs.SetString("关卡", "无尽_三阶段2");
         }
-        if (B == 8)
+        if (波 == 8)
         {
             PlayerPrefs.SetString("关卡", "无尽_三阶段3");
         }
-        if (B == 9)
+        if (波 == 9)
         {
             PlayerPrefs.SetString("关卡", "无尽_四阶段1");
         }
-        if (B == 10)
+        if (波 == 10)
         {
             PlayerPrefs.SetString("关卡", "无尽_四阶段2");
         }
-        if (B == 11)
+        if (波 == 11)
         {
             PlayerPrefs.SetString("关卡", "无尽_四阶段3");
         }
-        if (B == 12)
+        if (波 == 12)
         {
             PlayerPrefs.SetString("关卡", "无尽_五阶段1");
         }
-        if (B == 13)
+        if (波 == 13)
         {
             PlayerPrefs.SetString("关卡", "无尽_五阶段2");
         }
-        if (B == 14)
+        if (波 == 14)
         {
             PlayerPrefs.SetString("关卡", "无尽_五阶段3");
         }
         // From wave 15 stages cover ranges: 15-19, 20-24, 25-39, 40-59, then 60-89 and 100 and up
         // reuse 六阶段3, and 90-99 reuses 六阶段4.
-        if (B >= 15 && B <= 19)
+        if (波 >= 15 && 波 <= 19)
         {
             PlayerPrefs.SetString("关卡", "无尽_六阶段1");
         }
-        if (B >= 20 && B <= 24)
+        if (波 >= 20 && 波 <= 24)
         {
             PlayerPrefs.SetString("关卡", "无尽_六阶段2");
         }
-        if (B >= 25 && B <= 39)
+        if (波 >= 25 && 波 <= 39)
         {
             PlayerPrefs.SetString("关卡", "无尽_六阶段3");
         }
-        if (B >= 40 && B <= 59)
+        if (波 >= 40 && 波 <= 59)
         {
             PlayerPrefs.SetString("关卡", "无尽_六阶段4");
         }
-        if (B >= 60 && B <= 89)
+        if (波 >= 60 && 波 <= 89)
         {
             PlayerPrefs.SetString("关卡", "无尽_六阶段3");
         }
-        if (B >= 90 && B <= 99)
+        if (波 >= 90 && 波 <= 99)
         {
             PlayerPrefs.SetString("关卡", "无尽_六阶段4");
         }
-        if (B >= 100)
+        if (波 >= 100)
         {
             PlayerPrefs.SetString("关卡", "无尽_六阶段3");
         }
         // Always loads the daytime front yard, whatever stage was chosen.
         SceneManager.LoadScene("场景_无尽_前院白天");
     }
-    public void 切换场景(string S)
+    public void 切换场景(string 场景)
     {
-        SceneManager.LoadScene(S);
+        SceneManager.LoadScene(场景);
     }
     /// <summary>
     /// Each 切换关卡_ method stores the stage name before loading its scene, since the scene reads 关卡
