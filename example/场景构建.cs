@@ -411,13 +411,7 @@ public static class 场景构建
     {
         Data_PVP选择地块 选择 = 物体(名).AddComponent<Data_PVP选择地块>();
         选择.阵营 = 阵营;
-        foreach (GameObject o in EngineLoop.Objects)
-        {
-            if (o.name == 地块)
-            {
-                选择.地块 = o.transform;
-            }
-        }
+        选择.地块 = 输入.查找(地块).transform;
     }
 
     static InputField 输入框(string 名, string 文字)

@@ -52,12 +52,12 @@ public class Data_单位主属性 : MonoBehaviour
         //没有行的单位取所在地图格子的行，并占住无单位的格子
         if (判断_行 == 0)
         {
-            Collider2D[] S = Physics2D.OverlapPointAll(transform.position);
-            for (int i = 0; i < S.Length; i++)
+            Collider2D[] colliders = Physics2D.OverlapPointAll(transform.position);
+            for (int i = 0; i < colliders.Length; i++)
             {
-                if (S[i].gameObject.tag == "地图格子")
+                if (colliders[i].gameObject.tag == "地图格子")
                 {
-                    Data_地图格子 格子 = S[i].GetComponent<Data_地图格子>();
+                    Data_地图格子 格子 = colliders[i].GetComponent<Data_地图格子>();
                     判断_行 = 格子.行;
                     if (格子.种植_单位 == null)
                     {
